@@ -5,11 +5,7 @@ using Xunit;
 // Une seule classe : les tests passent l'un après l'autre sur l'état statique du moteur
 public class GameTests
 {
-    public GameTests()
-    {
-        Time.timeScale = 1; // comme un nouveau lancement du programme
-        Program.Begin();
-    }
+    public GameTests() => Program.Begin();
 
     static void Play()
     {
@@ -156,5 +152,14 @@ public class GameTests
         Lose();
         Assert.Equal(0, Time.timeScale);
         Assert.EndsWith(" LOSE [start] [quit]", Program.Status());
+    }
+
+    [Fact]
+    public void StartOnEndScreenRunsFreshGame()
+    {
+        Lose();
+        Program.menu.ChargerNouvelleScene();
+        Run(1.02f);
+        Assert.Equal("x=0.0 score=0 life=3 km=98 clouds=1 rockets=0", Program.Status());
     }
 }
