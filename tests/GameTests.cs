@@ -162,4 +162,15 @@ public class GameTests
         Run(1.02f);
         Assert.Equal("x=0.0 score=0 life=3 km=98 clouds=1 rockets=0", Program.Status());
     }
+
+    [Fact]
+    public void NoKmLeftWins()
+    {
+        Play();
+        Program.player.SetActive(false);
+        Run(100);
+        Assert.Equal(0, Time.timeScale);
+        Assert.Equal(Color.green, Program.loseOrWin.color);
+        Assert.EndsWith("km=0 clouds=1 rockets=0 WIN [start] [quit]", Program.Status());
+    }
 }

@@ -37,7 +37,7 @@ public class Lose_Or_Win : MonoBehaviour
                 Time.timeScale = 0;
                 loseOrWinText.color = Color.green;
                 loseOrWinText.text = "WIN"; // Texte affiché en cas de victoire
-                loseOrWinText.gameObject.SetActive(true);
+                loseOrWinText.enabled = true;
                 startButton.gameObject.SetActive(true);
                 quitButton.gameObject.SetActive(true);
             }
